@@ -1,0 +1,9 @@
+namespace BRASABEX.Web
+{
+    public partial class Default
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.Literal slInitParams;
+    }
+}

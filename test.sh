@@ -16,17 +16,16 @@ passed=0 failed=0
 check() {  # $1: 名称, $2: 结果为真的命令
     if eval "$2"; then passed=$((passed + 1)); else failed=$((failed + 1)); echo "FAIL: $1"; fi
 }
-setting() { sed -n "s/.*key=\"$1\" value=\"\([^\"]*\)\".*/\1/p" src/Web.config; }
-field() { sed -n "s/.*id=\"$1\" value=\"\([^\"]*\)\".*/\1/p" <<< "$page"; }
+value() { sed -n "s/.*=\"$1\" value=\"\([^\"]*\)\".*/\1/p"; }  # 标准输入中名为 $1 的元素的 value
 upload() {  # 同浏览器一样提交表单，参数为 curl 的文件字段
     page=$(curl -s $url/FileUpload.aspx)
-    curl -s $url/FileUpload.aspx --form-string "__VIEWSTATE=$(field __VIEWSTATE)" \
-        --form-string "__EVENTVALIDATION=$(field __EVENTVALIDATION)" --form-string btnUpload=上传 "$@"
+    curl -s $url/FileUpload.aspx --form-string "__VIEWSTATE=$(value __VIEWSTATE <<< "$page")" \
+        --form-string "__EVENTVALIDATION=$(value __EVENTVALIDATION <<< "$page")" --form-string btnUpload=上传 "$@"
 }
 
-params="TaskAddress=$(setting TaskAddress)"
+params="TaskAddress=$(value TaskAddress < src/Web.config)"
 for key in SMSConfigAddress SMSAddress PersonAddress AuthenticationAddress AuthorizationAddress; do
-    params+=",$key=$(setting $key)"
+    params+=",$key=$(value $key < src/Web.config)"
 done
 check "Default 页交给客户端的 InitParams" 'curl -s $url/ | grep -qF "<param name=\"InitParams\" value=\"$params\"></param>"'
 

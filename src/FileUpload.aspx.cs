@@ -12,7 +12,7 @@ namespace BRASABEX.Web
         {
             if (fu.HasFile)
             {
-                int size = fu.PostedFile.ContentLength/1024/1024;
+                double size = fu.PostedFile.ContentLength/1024.0/1024;
 
                 if (size > 5)
                 {
@@ -29,6 +29,12 @@ namespace BRASABEX.Web
                     !save_path.StartsWith(upload_dir, StringComparison.OrdinalIgnoreCase))
                 {
                     return;
+                }
+
+                if (File.Exists(save_path))
+                {
+                    file_name = Guid.NewGuid().ToString("N") + "_" + file_name;
+                    save_path = Path.Combine(upload_dir, file_name);
                 }
 
                 fu.SaveAs(save_path);
